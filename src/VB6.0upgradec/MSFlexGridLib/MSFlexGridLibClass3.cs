@@ -1,0 +1,796 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+namespace MSFlexGridLib
+{
+    internal sealed partial class DMSFlexGridEvents_EventProvider : DMSFlexGridEvents_Event, IDisposable
+    {
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        void Init()
+        {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
+            Guid tempGuid = new Guid(new byte[] { 0xE0, 0x02, 0x96, 0x60, 0x1B, 0x53, 0xCF, 0x11, 0x91, 0xF6, 0xC2, 0x86, 0x3C, 0x38, 0x5E, 0x30 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
+            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tempConnectionPoint;
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+
+        public void add_Click(DMSFlexGridEvents_ClickEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_ClickDelegate = (DMSFlexGridEvents_ClickEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_Click(DMSFlexGridEvents_ClickEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_ClickDelegate != null && tempSinkHelper.m_ClickDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_KeyDown(DMSFlexGridEvents_KeyDownEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_KeyDownDelegate = (DMSFlexGridEvents_KeyDownEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_KeyDown(DMSFlexGridEvents_KeyDownEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_KeyDownDelegate != null && tempSinkHelper.m_KeyDownDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_DblClick(DMSFlexGridEvents_DblClickEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_DblClickDelegate = (DMSFlexGridEvents_DblClickEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_DblClick(DMSFlexGridEvents_DblClickEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_DblClickDelegate != null && tempSinkHelper.m_DblClickDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_KeyPress(DMSFlexGridEvents_KeyPressEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_KeyPressDelegate = (DMSFlexGridEvents_KeyPressEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_KeyPress(DMSFlexGridEvents_KeyPressEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_KeyPressDelegate != null && tempSinkHelper.m_KeyPressDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_KeyUp(DMSFlexGridEvents_KeyUpEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_KeyUpDelegate = (DMSFlexGridEvents_KeyUpEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_KeyUp(DMSFlexGridEvents_KeyUpEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_KeyUpDelegate != null && tempSinkHelper.m_KeyUpDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_MouseDown(DMSFlexGridEvents_MouseDownEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_MouseDownDelegate = (DMSFlexGridEvents_MouseDownEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_MouseDown(DMSFlexGridEvents_MouseDownEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_MouseDownDelegate != null && tempSinkHelper.m_MouseDownDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_MouseMoveDelegate = (DMSFlexGridEvents_MouseMoveEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_MouseMoveDelegate != null && tempSinkHelper.m_MouseMoveDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_MouseUp(DMSFlexGridEvents_MouseUpEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_MouseUpDelegate = (DMSFlexGridEvents_MouseUpEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_MouseUp(DMSFlexGridEvents_MouseUpEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_MouseUpDelegate != null && tempSinkHelper.m_MouseUpDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_SelChange(DMSFlexGridEvents_SelChangeEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_SelChangeDelegate = (DMSFlexGridEvents_SelChangeEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_SelChange(DMSFlexGridEvents_SelChangeEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_SelChangeDelegate != null && tempSinkHelper.m_SelChangeDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_RowColChangeDelegate = (DMSFlexGridEvents_RowColChangeEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_RowColChangeDelegate != null && tempSinkHelper.m_RowColChangeDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_EnterCell(DMSFlexGridEvents_EnterCellEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_EnterCellDelegate = (DMSFlexGridEvents_EnterCellEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_EnterCell(DMSFlexGridEvents_EnterCellEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_EnterCellDelegate != null && tempSinkHelper.m_EnterCellDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_LeaveCellDelegate = (DMSFlexGridEvents_LeaveCellEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_LeaveCellDelegate != null && tempSinkHelper.m_LeaveCellDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_Scroll(DMSFlexGridEvents_ScrollEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_ScrollDelegate = (DMSFlexGridEvents_ScrollEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_Scroll(DMSFlexGridEvents_ScrollEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_ScrollDelegate != null && tempSinkHelper.m_ScrollDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_Compare(DMSFlexGridEvents_CompareEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_CompareDelegate = (DMSFlexGridEvents_CompareEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_Compare(DMSFlexGridEvents_CompareEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_CompareDelegate != null && tempSinkHelper.m_CompareDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_OLEStartDragDelegate = (DMSFlexGridEvents_OLEStartDragEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_OLEStartDragDelegate != null && tempSinkHelper.m_OLEStartDragDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_OLEGiveFeedbackDelegate = (DMSFlexGridEvents_OLEGiveFeedbackEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_OLEGiveFeedbackDelegate != null && tempSinkHelper.m_OLEGiveFeedbackDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_OLESetDataDelegate = (DMSFlexGridEvents_OLESetDataEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_OLESetDataDelegate != null && tempSinkHelper.m_OLESetDataDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_OLECompleteDragDelegate = (DMSFlexGridEvents_OLECompleteDragEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_OLECompleteDragDelegate != null && tempSinkHelper.m_OLECompleteDragDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_OLEDragOverDelegate = (DMSFlexGridEvents_OLEDragOverEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_OLEDragOverDelegate != null && tempSinkHelper.m_OLEDragOverDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        public void add_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null) { Init(); }
+
+                DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
+                m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
+                tempSinkHelper.m_OLEDragDropDelegate = (DMSFlexGridEvents_OLEDragDropEventHandler)param0;
+                m_aEventSinkHelpers.Add(tempSinkHelper);
+            }
+        }
+        public void remove_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler param0)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (tempSinkHelper.m_OLEDragDropDelegate != null && tempSinkHelper.m_OLEDragDropDelegate.Equals(param0))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                            if (cnt == 1)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public DMSFlexGridEvents_EventProvider(object param0)
+        {
+            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)param0;
+        }
+
+        public void Dispose()
+        {
+            typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
