@@ -80,6 +80,86 @@ namespace AxMSFlexGridLib {
       public DMSFlexGridEvents_OLECompleteDragEvent(int effect   ) {this.effect = effect;}
     }
 
+    public class DMSFlexGridEvents_MouseDownEvent
+    {
+      public short       button    ;
+      public short       shift     ;
+      public int         x         ;
+      public int         y         ;
+      public DMSFlexGridEvents_MouseDownEvent(short button, short shift, int x, int y) {
+        this.button = button;
+        this.shift = shift;
+        this.x = x;
+        this.y = y;
+      }
+    }
+
+    public class DMSFlexGridEvents_MouseMoveEvent
+    {
+      public short       button    ;
+      public short       shift     ;
+      public int         x         ;
+      public int         y         ;
+      public DMSFlexGridEvents_MouseMoveEvent(short button, short shift, int x, int y) {
+        this.button = button;
+        this.shift = shift;
+        this.x = x;
+        this.y = y;
+      }
+    }
+
+    public class DMSFlexGridEvents_MouseUpEvent
+    {
+      public short       button    ;
+      public short       shift     ;
+      public int         x         ;
+      public int         y         ;
+      public DMSFlexGridEvents_MouseUpEvent(short button, short shift, int x, int y) {
+        this.button = button;
+        this.shift = shift;
+        this.x = x;
+        this.y = y;
+      }
+    }
+
+    public class DMSFlexGridEvents_OLEDragOverEvent
+    {
+      public MSFlexGridLib.DataObject data;
+      public int effect;
+      public short button;
+      public short shift;
+      public float x;
+      public float y;
+      public short state;
+      public DMSFlexGridEvents_OLEDragOverEvent(MSFlexGridLib.DataObject data, int effect, short button, short shift, float x, float y, short state) {
+        this.data = data;
+        this.effect = effect;
+        this.button = button;
+        this.shift = shift;
+        this.x = x;
+        this.y = y;
+        this.state = state;
+      }
+    }
+
+    public class DMSFlexGridEvents_OLEDragDropEvent
+    {
+      public MSFlexGridLib.DataObject data;
+      public int effect;
+      public short button;
+      public short shift;
+      public float x;
+      public float y;
+      public DMSFlexGridEvents_OLEDragDropEvent(MSFlexGridLib.DataObject data, int effect, short button, short shift, float x, float y) {
+        this.data = data;
+        this.effect = effect;
+        this.button = button;
+        this.shift = shift;
+        this.x = x;
+        this.y = y;
+      }
+    }
+
 	/// <summary>
 	/// Provides <c>MSFlexGridLib.DMSFlexGridEvents</c> as a multicast event object that may be added to or removed from this object"s list of event listeners.
     /// Multicaster is needed because delegates in Dot Net only represent single functions, and by default one vtable entry in the COM ActiveX object"s coClass actually takes multiple functions.

@@ -349,6 +349,7 @@ namespace MifareApp
             this.Controls.Add(this.Frame2);
             this.Controls.Add(this.lbMsg);
             this.Name = "frmMF";
+            this.ShowInTaskbar = false;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(frmMF_FormClosed);
             this.Shown += new System.EventHandler(frmMF_Shown);
             this.Load += new System.EventHandler(frmMF_Load);

@@ -1,0 +1,102 @@
+using System.Runtime.InteropServices;
+
+namespace MSFlexGridLib
+{
+    // The MSFlexGrid control's source interface (IID as in DMSFlexGridEvents_EventProvider.Init)
+    [Guid("609602E0-531B-11CF-91F6-C2863C385E30")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface DMSFlexGridEvents
+    {
+        void Click();
+        void KeyDown(ref short keyCode, short shift);
+        void DblClick();
+        void KeyPress(ref short keyAscii);
+        void KeyUp(ref short keyCode, short shift);
+        void MouseDown(short button, short shift, int x, int y);
+        void MouseMove(short button, short shift, int x, int y);
+        void MouseUp(short button, short shift, int x, int y);
+        void SelChange();
+        void RowColChange();
+        void EnterCell();
+        void LeaveCell();
+        void Scroll();
+        void Compare(int row1, int row2, ref short cmp);
+        void OLEStartDrag(ref DataObject data, ref int allowedEffects);
+        void OLEGiveFeedback(ref int effect, ref bool defaultCursors);
+        void OLESetData(ref DataObject data, ref short dataFormat);
+        void OLECompleteDrag(ref int effect);
+        void OLEDragOver(ref DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y, ref short state);
+        void OLEDragDrop(ref DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y);
+    }
+
+    // The data object of the OLE drag events
+    public interface DataObject
+    {
+    }
+
+    public delegate void DMSFlexGridEvents_ClickEventHandler();
+    public delegate void DMSFlexGridEvents_KeyDownEventHandler(ref short keyCode, short shift);
+    public delegate void DMSFlexGridEvents_DblClickEventHandler();
+    public delegate void DMSFlexGridEvents_KeyPressEventHandler(ref short keyAscii);
+    public delegate void DMSFlexGridEvents_KeyUpEventHandler(ref short keyCode, short shift);
+    public delegate void DMSFlexGridEvents_MouseDownEventHandler(short button, short shift, int x, int y);
+    public delegate void DMSFlexGridEvents_MouseMoveEventHandler(short button, short shift, int x, int y);
+    public delegate void DMSFlexGridEvents_MouseUpEventHandler(short button, short shift, int x, int y);
+    public delegate void DMSFlexGridEvents_SelChangeEventHandler();
+    public delegate void DMSFlexGridEvents_RowColChangeEventHandler();
+    public delegate void DMSFlexGridEvents_EnterCellEventHandler();
+    public delegate void DMSFlexGridEvents_LeaveCellEventHandler();
+    public delegate void DMSFlexGridEvents_ScrollEventHandler();
+    public delegate void DMSFlexGridEvents_CompareEventHandler(int row1, int row2, ref short cmp);
+    public delegate void DMSFlexGridEvents_OLEStartDragEventHandler(ref DataObject data, ref int allowedEffects);
+    public delegate void DMSFlexGridEvents_OLEGiveFeedbackEventHandler(ref int effect, ref bool defaultCursors);
+    public delegate void DMSFlexGridEvents_OLESetDataEventHandler(ref DataObject data, ref short dataFormat);
+    public delegate void DMSFlexGridEvents_OLECompleteDragEventHandler(ref int effect);
+    public delegate void DMSFlexGridEvents_OLEDragOverEventHandler(ref DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y, ref short state);
+    public delegate void DMSFlexGridEvents_OLEDragDropEventHandler(ref DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y);
+
+    // The events of DMSFlexGridEvents, as DMSFlexGridEvents_EventProvider adds and removes them
+    public interface DMSFlexGridEvents_Event
+    {
+        void add_Click(DMSFlexGridEvents_ClickEventHandler param0);
+        void remove_Click(DMSFlexGridEvents_ClickEventHandler param0);
+        void add_KeyDown(DMSFlexGridEvents_KeyDownEventHandler param0);
+        void remove_KeyDown(DMSFlexGridEvents_KeyDownEventHandler param0);
+        void add_DblClick(DMSFlexGridEvents_DblClickEventHandler param0);
+        void remove_DblClick(DMSFlexGridEvents_DblClickEventHandler param0);
+        void add_KeyPress(DMSFlexGridEvents_KeyPressEventHandler param0);
+        void remove_KeyPress(DMSFlexGridEvents_KeyPressEventHandler param0);
+        void add_KeyUp(DMSFlexGridEvents_KeyUpEventHandler param0);
+        void remove_KeyUp(DMSFlexGridEvents_KeyUpEventHandler param0);
+        void add_MouseDown(DMSFlexGridEvents_MouseDownEventHandler param0);
+        void remove_MouseDown(DMSFlexGridEvents_MouseDownEventHandler param0);
+        void add_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler param0);
+        void remove_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler param0);
+        void add_MouseUp(DMSFlexGridEvents_MouseUpEventHandler param0);
+        void remove_MouseUp(DMSFlexGridEvents_MouseUpEventHandler param0);
+        void add_SelChange(DMSFlexGridEvents_SelChangeEventHandler param0);
+        void remove_SelChange(DMSFlexGridEvents_SelChangeEventHandler param0);
+        void add_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler param0);
+        void remove_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler param0);
+        void add_EnterCell(DMSFlexGridEvents_EnterCellEventHandler param0);
+        void remove_EnterCell(DMSFlexGridEvents_EnterCellEventHandler param0);
+        void add_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler param0);
+        void remove_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler param0);
+        void add_Scroll(DMSFlexGridEvents_ScrollEventHandler param0);
+        void remove_Scroll(DMSFlexGridEvents_ScrollEventHandler param0);
+        void add_Compare(DMSFlexGridEvents_CompareEventHandler param0);
+        void remove_Compare(DMSFlexGridEvents_CompareEventHandler param0);
+        void add_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler param0);
+        void remove_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler param0);
+        void add_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler param0);
+        void remove_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler param0);
+        void add_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler param0);
+        void remove_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler param0);
+        void add_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler param0);
+        void remove_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler param0);
+        void add_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler param0);
+        void remove_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler param0);
+        void add_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler param0);
+        void remove_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler param0);
+    }
+}
