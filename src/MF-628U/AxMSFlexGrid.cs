@@ -9,6 +9,9 @@ namespace AxMSFlexGridLib
     /// </summary>
     public class AxMSFlexGrid : AxHost
     {
+        private AxMSFlexGridEventMulticaster eventMulticaster;
+        private AxHost.ConnectionPointCookie cookie;
+
         public AxMSFlexGrid() : base("6262d3a0-531b-11cf-91f6-c2863c385e30")
         {
         }
@@ -33,6 +36,17 @@ namespace AxMSFlexGridLib
         public event EventHandler<DMSFlexGridEvents_OLECompleteDragEvent> OLECompleteDrag;
         public event EventHandler<DMSFlexGridEvents_OLEDragOverEvent> OLEDragOver;
         public event EventHandler<DMSFlexGridEvents_OLEDragDropEvent> OLEDragDrop;
+
+        protected override void CreateSink()
+        {
+            this.eventMulticaster = new AxMSFlexGridEventMulticaster(this);
+            this.cookie = new AxHost.ConnectionPointCookie(this.GetOcx(), this.eventMulticaster, typeof(MSFlexGridLib.DMSFlexGridEvents));
+        }
+
+        protected override void DetachSink()
+        {
+            this.cookie.Disconnect();
+        }
 
         internal void RaiseOnClickEvent(object sender, System.EventArgs e)
         {
