@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace MifareApp.Tests
@@ -55,6 +56,40 @@ namespace MifareApp.Tests
         {
             File.Delete(Path.Combine(folder, "MF-628U.card"));
             Assert.Equal(new[] { "[MF-628U]", "RETURN=0", "VALUE=" }, Run("/1", "/9600", "-B", "/ILoveJaneDoe"));
+        }
+
+        [Fact]
+        public void ReadAndWriteFailWhenTheCardLeavesBeforeItsSerialNumberIsRead()
+        {
+            Assert.Equal(new[] { "[MF-628U]", "RETURN=0", "VALUE=D4C3B2A1" }, Run("/1", "/9600", "-RSN", "/0"));
+
+            // the card answers the reader check and the write's type check, then leaves before the serial number is read
+            string card = Path.Combine(folder, "MF-628U.card");
+            File.Delete(card);
+            Process.Start("mkfifo", "\"" + card + "\"").WaitForExit();
+            Thread leave = new Thread(() =>
+            {
+                for (int answers = 0; answers < 2; answers++)
+                {
+                    using (StreamWriter answer = new StreamWriter(new FileStream(card, FileMode.Open, FileAccess.Write)))
+                    {
+                        answer.WriteLine("A1B2C3D4");
+                    }
+                    Thread.Sleep(50);
+                }
+                File.Delete(card);
+            }) { IsBackground = true };
+            leave.Start();
+            Assert.Equal(new[] { "[MF-628U]", "RETURN=-1", "VALUE=" }, Run("/1", "/9600", "-W", "/5", "/2", "/0", "/Hello"));
+
+            // a read that finds no card in this process's working folder
+            string text = "";
+            File.Delete("MF-628U.card");
+            using (frmMF read = new frmMF(new[] { "/1", "/9600", "-R", "/5", "/2", "/0" }))
+            {
+                read.MSComm1.CommPort = 1;
+                Assert.Equal(-1, read.ReadMfr(5, 2, ref text));
+            }
         }
 
         [Fact]

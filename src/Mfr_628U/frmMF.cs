@@ -252,6 +252,10 @@ namespace MifareApp
             if (!mdlSelect.NotGetSnr || cardnum == "")
             {
                 comstatus = Module1.RFMifare_Getsnr(ref MSComm1, ref Timer1, ref cardnum);
+                if (Convert.ToInt32(comstatus) != 0)
+                {
+                    return -1;
+                }
             }
 
             ca1 = "0x" + cardnum.Substring(0, 2);
@@ -376,6 +380,10 @@ namespace MifareApp
             }
 
             comstatus = Module1.RFMifare_Getsnr(ref MSComm1, ref Timer1, ref cardnum);
+            if (Convert.ToInt32(comstatus) != 0)
+            {
+                return -1;
+            }
 
             //获取卡 serial NO:
             ca1 = "0x" + cardnum.Substring(0, 2);
