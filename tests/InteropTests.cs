@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using AxMSFlexGridLib;
@@ -8,16 +9,32 @@ using Xunit;
 namespace MifareApp.Tests
 {
     // Plays the ActiveX control: one connection point, found only by its source interface's IID,
-    // that keeps the advised sinks by cookie.
+    // that keeps the advised sinks by cookie and fires its events on them by DISPID.
     internal class ControlConnectionPoint : IConnectionPointContainer, IConnectionPoint
     {
+        private readonly Type source;
         private readonly Guid iid;
         private int lastCookie;
         public readonly Dictionary<int, object> Sinks = new Dictionary<int, object>();
 
         public ControlConnectionPoint(Type sourceInterface)
         {
+            source = sourceInterface;
             iid = sourceInterface.GUID;
+        }
+
+        // IDispatch::Invoke on each sink: the member with that DISPID, or DISP_E_MEMBERNOTFOUND; ref arguments come back in args
+        public void Fire(int dispId, params object[] args)
+        {
+            MethodInfo member = Array.Find(source.GetMethods(), m => m.GetCustomAttribute<DispIdAttribute>()?.Value == dispId);
+            if (member == null)
+            {
+                throw new COMException("member not found", unchecked((int)0x80020003));
+            }
+            foreach (object sink in new List<object>(Sinks.Values))
+            {
+                member.Invoke(sink, args);
+            }
         }
 
         public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
@@ -49,7 +66,7 @@ namespace MifareApp.Tests
     public class InteropTests
     {
         [Fact]
-        public void OnCommReachesTheHandlerUntilItIsRemoved()
+        public void OnCommReachesTheHandlerUntilItIsRemovedOrDisposed()
         {
             ControlConnectionPoint control = new ControlConnectionPoint(typeof(MSCommLib.DMSCommEvents));
             MSCommLib.DMSCommEvents_EventProvider provider = new MSCommLib.DMSCommEvents_EventProvider(control);
@@ -57,18 +74,19 @@ namespace MifareApp.Tests
             MSCommLib.DMSCommEvents_OnCommEventHandler handler = () => calls++;
 
             provider.add_OnComm(handler);
-            foreach (MSCommLib.DMSCommEvents sink in control.Sinks.Values)
-            {
-                sink.OnComm();
-            }
+            control.Fire(1);
             provider.remove_OnComm(handler);
 
             Assert.Equal(1, calls);
             Assert.Empty(control.Sinks);
+
+            provider.add_OnComm(handler);
+            provider.Dispose();
+            Assert.Empty(control.Sinks);
         }
 
         [Fact]
-        public void GridEventsReachEachHandlerAndRefParametersComeBack()
+        public void GridEventsReachEachHandlerAndRefParametersComeBackUntilDisposed()
         {
             ControlConnectionPoint control = new ControlConnectionPoint(typeof(MSFlexGridLib.DMSFlexGridEvents));
             MSFlexGridLib.DMSFlexGridEvents_EventProvider provider = new MSFlexGridLib.DMSFlexGridEvents_EventProvider(control);
@@ -78,22 +96,19 @@ namespace MifareApp.Tests
             provider.add_KeyPress(upper);
             provider.add_KeyPress(next);
 
-            short key = 97;
-            foreach (MSFlexGridLib.DMSFlexGridEvents sink in control.Sinks.Values)
-            {
-                sink.KeyPress(ref key);
-            }
+            object[] key = { (short)97 };
+            control.Fire(-603, key);
             Assert.Equal(new[] { "upper", "next" }, ran);
-            Assert.Equal(66, key);
+            Assert.Equal((short)66, key[0]);
 
             provider.remove_KeyPress(upper);
             ran.Clear();
-            foreach (MSFlexGridLib.DMSFlexGridEvents sink in control.Sinks.Values)
-            {
-                sink.KeyPress(ref key);
-            }
+            control.Fire(-603, key);
             Assert.Equal(new[] { "next" }, ran);
             Assert.Single(control.Sinks);
+
+            provider.Dispose();
+            Assert.Empty(control.Sinks);
         }
 
         [Fact]
@@ -104,16 +119,18 @@ namespace MifareApp.Tests
             grid.ClickEvent += (sender, e) => clickSender = sender;
             grid.KeyPressEvent += (sender, e) => e.keyAscii = (short)char.ToUpper((char)e.keyAscii);
             grid.Compare += (sender, e) => e.cmp = (short)(e.row1 < e.row2 ? -1 : 1);
-            MSFlexGridLib.DMSFlexGridEvents control = new AxMSFlexGridEventMulticaster(grid);
+            ControlConnectionPoint control = new ControlConnectionPoint(typeof(MSFlexGridLib.DMSFlexGridEvents));
+            int cookie;
+            control.Advise(new AxMSFlexGridEventMulticaster(grid), out cookie);
 
-            short key = (short)'q';
-            short cmp = 0;
-            control.KeyPress(ref key);
-            control.Compare(1, 2, ref cmp);
-            control.Click();
+            object[] key = { (short)'q' };
+            object[] cmp = { 1, 2, (short)0 };
+            control.Fire(-603, key);
+            control.Fire(74, cmp);
+            control.Fire(-600);
 
-            Assert.Equal((short)'Q', key);
-            Assert.Equal(-1, cmp);
+            Assert.Equal((short)'Q', key[0]);
+            Assert.Equal((short)-1, cmp[2]);
             Assert.Same(grid, clickSender);
         }
     }

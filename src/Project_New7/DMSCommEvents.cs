@@ -7,6 +7,7 @@ namespace MSCommLib
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface DMSCommEvents
     {
+        [DispId(1)]
         void OnComm();
     }
 

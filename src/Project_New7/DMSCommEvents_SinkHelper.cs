@@ -119,7 +119,28 @@ namespace MSCommLib {
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
         }
 
+        ~DMSCommEvents_EventProvider()
+        {
+            Dispose();
+        }
+
         public void Dispose() { 
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (null != m_ConnectionPoint)
+                {
+                    foreach (DMSCommEvents_SinkHelper helper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (Exception) {
+            }
+            finally {
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }

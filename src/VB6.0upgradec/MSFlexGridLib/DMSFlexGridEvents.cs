@@ -7,25 +7,45 @@ namespace MSFlexGridLib
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface DMSFlexGridEvents
     {
+        [DispId(-600)]
         void Click();
+        [DispId(-602)]
         void KeyDown(ref short keyCode, short shift);
+        [DispId(-601)]
         void DblClick();
+        [DispId(-603)]
         void KeyPress(ref short keyAscii);
+        [DispId(-604)]
         void KeyUp(ref short keyCode, short shift);
+        [DispId(-605)]
         void MouseDown(short button, short shift, int x, int y);
+        [DispId(-606)]
         void MouseMove(short button, short shift, int x, int y);
+        [DispId(-607)]
         void MouseUp(short button, short shift, int x, int y);
+        [DispId(69)]
         void SelChange();
+        [DispId(70)]
         void RowColChange();
+        [DispId(71)]
         void EnterCell();
+        [DispId(72)]
         void LeaveCell();
+        [DispId(73)]
         void Scroll();
+        [DispId(74)]
         void Compare(int row1, int row2, ref short cmp);
+        [DispId(1550)]
         void OLEStartDrag(ref DataObject data, ref int allowedEffects);
+        [DispId(1551)]
         void OLEGiveFeedback(ref int effect, ref bool defaultCursors);
+        [DispId(1552)]
         void OLESetData(ref DataObject data, ref short dataFormat);
+        [DispId(1553)]
         void OLECompleteDrag(ref int effect);
+        [DispId(1554)]
         void OLEDragOver(ref DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y, ref short state);
+        [DispId(1555)]
         void OLEDragDrop(ref DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y);
     }
 
