@@ -19,6 +19,7 @@ namespace tormetra
 
             if (temporaryCHAR == "20") convertCHAR = " ";
             if (temporaryCHAR == "21") convertCHAR = "!";
+            if (temporaryCHAR == "22") convertCHAR = "\"";
             if (temporaryCHAR == "23") convertCHAR = "#";
             if (temporaryCHAR == "24") convertCHAR = "$";
             if (temporaryCHAR == "25") convertCHAR = "%";
@@ -126,7 +127,7 @@ namespace tormetra
         {
             double iDec = 0;
             string cLen = Conversion.Str(System.Convert.ToInt32(16)).Trim();
-            int iMag = 1;
+            double iMag = 1;
 
             for (short i = (short)cHex.Length; i >= 1; i--)
             {
@@ -198,6 +199,7 @@ namespace tormetra
             if (temporaryHex == "") convertHEX = "20";
             if (temporaryHex == " ") convertHEX = "20";
             if (temporaryHex == @"!") convertHEX = "21";
+            if (temporaryHex == @"""") convertHEX = "22";
             if (temporaryHex == @"#") convertHEX = "23";
             if (temporaryHex == @"$") convertHEX = "24";
             if (temporaryHex == @"%") convertHEX = "25";
