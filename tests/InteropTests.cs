@@ -13,14 +13,12 @@ namespace MifareApp.Tests
     internal class ControlConnectionPoint : IConnectionPointContainer, IConnectionPoint
     {
         private readonly Type source;
-        private readonly Guid iid;
         private int lastCookie;
         public readonly Dictionary<int, object> Sinks = new Dictionary<int, object>();
 
         public ControlConnectionPoint(Type sourceInterface)
         {
             source = sourceInterface;
-            iid = sourceInterface.GUID;
         }
 
         // IDispatch::Invoke on each sink: the member with that DISPID, or DISP_E_MEMBERNOTFOUND; ref arguments come back in args
@@ -39,7 +37,7 @@ namespace MifareApp.Tests
 
         public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
         {
-            if (riid != iid)
+            if (riid != source.GUID)
             {
                 throw new COMException("no connection point", unchecked((int)0x80040200));
             }
@@ -58,7 +56,7 @@ namespace MifareApp.Tests
         }
 
         public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum) { throw new NotImplementedException(); }
-        public void GetConnectionInterface(out Guid pIID) { pIID = iid; }
+        public void GetConnectionInterface(out Guid pIID) { pIID = source.GUID; }
         public void GetConnectionPointContainer(out IConnectionPointContainer ppCPC) { ppCPC = this; }
         public void EnumConnections(out IEnumConnections ppEnum) { throw new NotImplementedException(); }
     }
