@@ -21,7 +21,7 @@ namespace MSFlexGridLib
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
-        public void add_Click(DMSFlexGridEvents_ClickEventHandler param0)
+        public void add_Click(DMSFlexGridEvents_ClickEventHandler deleg)
         {
             lock (this)
             {
@@ -29,11 +29,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_ClickDelegate = (DMSFlexGridEvents_ClickEventHandler)param0;
+                tempSinkHelper.m_ClickDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_Click(DMSFlexGridEvents_ClickEventHandler param0)
+        public void remove_Click(DMSFlexGridEvents_ClickEventHandler deleg)
         {
             lock (this)
             {
@@ -43,7 +43,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_ClickDelegate != null && tempSinkHelper.m_ClickDelegate.Equals(param0))
+                        if (tempSinkHelper.m_ClickDelegate != null && tempSinkHelper.m_ClickDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -59,7 +59,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_KeyDown(DMSFlexGridEvents_KeyDownEventHandler param0)
+        public void add_KeyDown(DMSFlexGridEvents_KeyDownEventHandler deleg)
         {
             lock (this)
             {
@@ -67,11 +67,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_KeyDownDelegate = (DMSFlexGridEvents_KeyDownEventHandler)param0;
+                tempSinkHelper.m_KeyDownDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_KeyDown(DMSFlexGridEvents_KeyDownEventHandler param0)
+        public void remove_KeyDown(DMSFlexGridEvents_KeyDownEventHandler deleg)
         {
             lock (this)
             {
@@ -81,7 +81,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_KeyDownDelegate != null && tempSinkHelper.m_KeyDownDelegate.Equals(param0))
+                        if (tempSinkHelper.m_KeyDownDelegate != null && tempSinkHelper.m_KeyDownDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -97,7 +97,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_DblClick(DMSFlexGridEvents_DblClickEventHandler param0)
+        public void add_DblClick(DMSFlexGridEvents_DblClickEventHandler deleg)
         {
             lock (this)
             {
@@ -105,11 +105,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_DblClickDelegate = (DMSFlexGridEvents_DblClickEventHandler)param0;
+                tempSinkHelper.m_DblClickDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_DblClick(DMSFlexGridEvents_DblClickEventHandler param0)
+        public void remove_DblClick(DMSFlexGridEvents_DblClickEventHandler deleg)
         {
             lock (this)
             {
@@ -119,7 +119,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_DblClickDelegate != null && tempSinkHelper.m_DblClickDelegate.Equals(param0))
+                        if (tempSinkHelper.m_DblClickDelegate != null && tempSinkHelper.m_DblClickDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -135,7 +135,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_KeyPress(DMSFlexGridEvents_KeyPressEventHandler param0)
+        public void add_KeyPress(DMSFlexGridEvents_KeyPressEventHandler deleg)
         {
             lock (this)
             {
@@ -143,11 +143,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_KeyPressDelegate = (DMSFlexGridEvents_KeyPressEventHandler)param0;
+                tempSinkHelper.m_KeyPressDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_KeyPress(DMSFlexGridEvents_KeyPressEventHandler param0)
+        public void remove_KeyPress(DMSFlexGridEvents_KeyPressEventHandler deleg)
         {
             lock (this)
             {
@@ -157,7 +157,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_KeyPressDelegate != null && tempSinkHelper.m_KeyPressDelegate.Equals(param0))
+                        if (tempSinkHelper.m_KeyPressDelegate != null && tempSinkHelper.m_KeyPressDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -173,7 +173,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_KeyUp(DMSFlexGridEvents_KeyUpEventHandler param0)
+        public void add_KeyUp(DMSFlexGridEvents_KeyUpEventHandler deleg)
         {
             lock (this)
             {
@@ -181,11 +181,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_KeyUpDelegate = (DMSFlexGridEvents_KeyUpEventHandler)param0;
+                tempSinkHelper.m_KeyUpDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_KeyUp(DMSFlexGridEvents_KeyUpEventHandler param0)
+        public void remove_KeyUp(DMSFlexGridEvents_KeyUpEventHandler deleg)
         {
             lock (this)
             {
@@ -195,7 +195,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_KeyUpDelegate != null && tempSinkHelper.m_KeyUpDelegate.Equals(param0))
+                        if (tempSinkHelper.m_KeyUpDelegate != null && tempSinkHelper.m_KeyUpDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -211,7 +211,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_MouseDown(DMSFlexGridEvents_MouseDownEventHandler param0)
+        public void add_MouseDown(DMSFlexGridEvents_MouseDownEventHandler deleg)
         {
             lock (this)
             {
@@ -219,11 +219,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_MouseDownDelegate = (DMSFlexGridEvents_MouseDownEventHandler)param0;
+                tempSinkHelper.m_MouseDownDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_MouseDown(DMSFlexGridEvents_MouseDownEventHandler param0)
+        public void remove_MouseDown(DMSFlexGridEvents_MouseDownEventHandler deleg)
         {
             lock (this)
             {
@@ -233,7 +233,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_MouseDownDelegate != null && tempSinkHelper.m_MouseDownDelegate.Equals(param0))
+                        if (tempSinkHelper.m_MouseDownDelegate != null && tempSinkHelper.m_MouseDownDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -249,7 +249,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler param0)
+        public void add_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler deleg)
         {
             lock (this)
             {
@@ -257,11 +257,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_MouseMoveDelegate = (DMSFlexGridEvents_MouseMoveEventHandler)param0;
+                tempSinkHelper.m_MouseMoveDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler param0)
+        public void remove_MouseMove(DMSFlexGridEvents_MouseMoveEventHandler deleg)
         {
             lock (this)
             {
@@ -271,7 +271,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_MouseMoveDelegate != null && tempSinkHelper.m_MouseMoveDelegate.Equals(param0))
+                        if (tempSinkHelper.m_MouseMoveDelegate != null && tempSinkHelper.m_MouseMoveDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -287,7 +287,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_MouseUp(DMSFlexGridEvents_MouseUpEventHandler param0)
+        public void add_MouseUp(DMSFlexGridEvents_MouseUpEventHandler deleg)
         {
             lock (this)
             {
@@ -295,11 +295,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_MouseUpDelegate = (DMSFlexGridEvents_MouseUpEventHandler)param0;
+                tempSinkHelper.m_MouseUpDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_MouseUp(DMSFlexGridEvents_MouseUpEventHandler param0)
+        public void remove_MouseUp(DMSFlexGridEvents_MouseUpEventHandler deleg)
         {
             lock (this)
             {
@@ -309,7 +309,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_MouseUpDelegate != null && tempSinkHelper.m_MouseUpDelegate.Equals(param0))
+                        if (tempSinkHelper.m_MouseUpDelegate != null && tempSinkHelper.m_MouseUpDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -325,7 +325,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_SelChange(DMSFlexGridEvents_SelChangeEventHandler param0)
+        public void add_SelChange(DMSFlexGridEvents_SelChangeEventHandler deleg)
         {
             lock (this)
             {
@@ -333,11 +333,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_SelChangeDelegate = (DMSFlexGridEvents_SelChangeEventHandler)param0;
+                tempSinkHelper.m_SelChangeDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_SelChange(DMSFlexGridEvents_SelChangeEventHandler param0)
+        public void remove_SelChange(DMSFlexGridEvents_SelChangeEventHandler deleg)
         {
             lock (this)
             {
@@ -347,7 +347,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_SelChangeDelegate != null && tempSinkHelper.m_SelChangeDelegate.Equals(param0))
+                        if (tempSinkHelper.m_SelChangeDelegate != null && tempSinkHelper.m_SelChangeDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -363,7 +363,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler param0)
+        public void add_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler deleg)
         {
             lock (this)
             {
@@ -371,11 +371,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_RowColChangeDelegate = (DMSFlexGridEvents_RowColChangeEventHandler)param0;
+                tempSinkHelper.m_RowColChangeDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler param0)
+        public void remove_RowColChange(DMSFlexGridEvents_RowColChangeEventHandler deleg)
         {
             lock (this)
             {
@@ -385,7 +385,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_RowColChangeDelegate != null && tempSinkHelper.m_RowColChangeDelegate.Equals(param0))
+                        if (tempSinkHelper.m_RowColChangeDelegate != null && tempSinkHelper.m_RowColChangeDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -401,7 +401,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_EnterCell(DMSFlexGridEvents_EnterCellEventHandler param0)
+        public void add_EnterCell(DMSFlexGridEvents_EnterCellEventHandler deleg)
         {
             lock (this)
             {
@@ -409,11 +409,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_EnterCellDelegate = (DMSFlexGridEvents_EnterCellEventHandler)param0;
+                tempSinkHelper.m_EnterCellDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_EnterCell(DMSFlexGridEvents_EnterCellEventHandler param0)
+        public void remove_EnterCell(DMSFlexGridEvents_EnterCellEventHandler deleg)
         {
             lock (this)
             {
@@ -423,7 +423,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_EnterCellDelegate != null && tempSinkHelper.m_EnterCellDelegate.Equals(param0))
+                        if (tempSinkHelper.m_EnterCellDelegate != null && tempSinkHelper.m_EnterCellDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -439,7 +439,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler param0)
+        public void add_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler deleg)
         {
             lock (this)
             {
@@ -447,11 +447,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_LeaveCellDelegate = (DMSFlexGridEvents_LeaveCellEventHandler)param0;
+                tempSinkHelper.m_LeaveCellDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler param0)
+        public void remove_LeaveCell(DMSFlexGridEvents_LeaveCellEventHandler deleg)
         {
             lock (this)
             {
@@ -461,7 +461,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_LeaveCellDelegate != null && tempSinkHelper.m_LeaveCellDelegate.Equals(param0))
+                        if (tempSinkHelper.m_LeaveCellDelegate != null && tempSinkHelper.m_LeaveCellDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -477,7 +477,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_Scroll(DMSFlexGridEvents_ScrollEventHandler param0)
+        public void add_Scroll(DMSFlexGridEvents_ScrollEventHandler deleg)
         {
             lock (this)
             {
@@ -485,11 +485,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_ScrollDelegate = (DMSFlexGridEvents_ScrollEventHandler)param0;
+                tempSinkHelper.m_ScrollDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_Scroll(DMSFlexGridEvents_ScrollEventHandler param0)
+        public void remove_Scroll(DMSFlexGridEvents_ScrollEventHandler deleg)
         {
             lock (this)
             {
@@ -499,7 +499,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_ScrollDelegate != null && tempSinkHelper.m_ScrollDelegate.Equals(param0))
+                        if (tempSinkHelper.m_ScrollDelegate != null && tempSinkHelper.m_ScrollDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -515,7 +515,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_Compare(DMSFlexGridEvents_CompareEventHandler param0)
+        public void add_Compare(DMSFlexGridEvents_CompareEventHandler deleg)
         {
             lock (this)
             {
@@ -523,11 +523,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_CompareDelegate = (DMSFlexGridEvents_CompareEventHandler)param0;
+                tempSinkHelper.m_CompareDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_Compare(DMSFlexGridEvents_CompareEventHandler param0)
+        public void remove_Compare(DMSFlexGridEvents_CompareEventHandler deleg)
         {
             lock (this)
             {
@@ -537,7 +537,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_CompareDelegate != null && tempSinkHelper.m_CompareDelegate.Equals(param0))
+                        if (tempSinkHelper.m_CompareDelegate != null && tempSinkHelper.m_CompareDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -553,7 +553,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler param0)
+        public void add_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler deleg)
         {
             lock (this)
             {
@@ -561,11 +561,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_OLEStartDragDelegate = (DMSFlexGridEvents_OLEStartDragEventHandler)param0;
+                tempSinkHelper.m_OLEStartDragDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler param0)
+        public void remove_OLEStartDrag(DMSFlexGridEvents_OLEStartDragEventHandler deleg)
         {
             lock (this)
             {
@@ -575,7 +575,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_OLEStartDragDelegate != null && tempSinkHelper.m_OLEStartDragDelegate.Equals(param0))
+                        if (tempSinkHelper.m_OLEStartDragDelegate != null && tempSinkHelper.m_OLEStartDragDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -591,7 +591,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler param0)
+        public void add_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler deleg)
         {
             lock (this)
             {
@@ -599,11 +599,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_OLEGiveFeedbackDelegate = (DMSFlexGridEvents_OLEGiveFeedbackEventHandler)param0;
+                tempSinkHelper.m_OLEGiveFeedbackDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler param0)
+        public void remove_OLEGiveFeedback(DMSFlexGridEvents_OLEGiveFeedbackEventHandler deleg)
         {
             lock (this)
             {
@@ -613,7 +613,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_OLEGiveFeedbackDelegate != null && tempSinkHelper.m_OLEGiveFeedbackDelegate.Equals(param0))
+                        if (tempSinkHelper.m_OLEGiveFeedbackDelegate != null && tempSinkHelper.m_OLEGiveFeedbackDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -629,7 +629,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler param0)
+        public void add_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler deleg)
         {
             lock (this)
             {
@@ -637,11 +637,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_OLESetDataDelegate = (DMSFlexGridEvents_OLESetDataEventHandler)param0;
+                tempSinkHelper.m_OLESetDataDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler param0)
+        public void remove_OLESetData(DMSFlexGridEvents_OLESetDataEventHandler deleg)
         {
             lock (this)
             {
@@ -651,7 +651,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_OLESetDataDelegate != null && tempSinkHelper.m_OLESetDataDelegate.Equals(param0))
+                        if (tempSinkHelper.m_OLESetDataDelegate != null && tempSinkHelper.m_OLESetDataDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -667,7 +667,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler param0)
+        public void add_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler deleg)
         {
             lock (this)
             {
@@ -675,11 +675,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_OLECompleteDragDelegate = (DMSFlexGridEvents_OLECompleteDragEventHandler)param0;
+                tempSinkHelper.m_OLECompleteDragDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler param0)
+        public void remove_OLECompleteDrag(DMSFlexGridEvents_OLECompleteDragEventHandler deleg)
         {
             lock (this)
             {
@@ -689,7 +689,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_OLECompleteDragDelegate != null && tempSinkHelper.m_OLECompleteDragDelegate.Equals(param0))
+                        if (tempSinkHelper.m_OLECompleteDragDelegate != null && tempSinkHelper.m_OLECompleteDragDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -705,7 +705,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler param0)
+        public void add_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler deleg)
         {
             lock (this)
             {
@@ -713,11 +713,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_OLEDragOverDelegate = (DMSFlexGridEvents_OLEDragOverEventHandler)param0;
+                tempSinkHelper.m_OLEDragOverDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler param0)
+        public void remove_OLEDragOver(DMSFlexGridEvents_OLEDragOverEventHandler deleg)
         {
             lock (this)
             {
@@ -727,7 +727,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_OLEDragOverDelegate != null && tempSinkHelper.m_OLEDragOverDelegate.Equals(param0))
+                        if (tempSinkHelper.m_OLEDragOverDelegate != null && tempSinkHelper.m_OLEDragOverDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -743,7 +743,7 @@ namespace MSFlexGridLib
                 }
             }
         }
-        public void add_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler param0)
+        public void add_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler deleg)
         {
             lock (this)
             {
@@ -751,11 +751,11 @@ namespace MSFlexGridLib
 
                 DMSFlexGridEvents_SinkHelper tempSinkHelper = new DMSFlexGridEvents_SinkHelper();
                 m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
-                tempSinkHelper.m_OLEDragDropDelegate = (DMSFlexGridEvents_OLEDragDropEventHandler)param0;
+                tempSinkHelper.m_OLEDragDropDelegate = deleg;
                 m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
-        public void remove_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler param0)
+        public void remove_OLEDragDrop(DMSFlexGridEvents_OLEDragDropEventHandler deleg)
         {
             lock (this)
             {
@@ -765,7 +765,7 @@ namespace MSFlexGridLib
                     for (int i = 0; i < cnt; i++)
                     {
                         DMSFlexGridEvents_SinkHelper tempSinkHelper = (DMSFlexGridEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (tempSinkHelper.m_OLEDragDropDelegate != null && tempSinkHelper.m_OLEDragDropDelegate.Equals(param0))
+                        if (tempSinkHelper.m_OLEDragDropDelegate != null && tempSinkHelper.m_OLEDragDropDelegate.Equals(deleg))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
@@ -782,9 +782,9 @@ namespace MSFlexGridLib
             }
         }
 
-        public DMSFlexGridEvents_EventProvider(object param0)
+        public DMSFlexGridEvents_EventProvider(object container)
         {
-            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)param0;
+            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
         }
 
         ~DMSFlexGridEvents_EventProvider()

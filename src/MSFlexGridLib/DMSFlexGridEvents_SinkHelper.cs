@@ -62,10 +62,10 @@ namespace MSFlexGridLib {
         
         }
 
-        public void KeyDown(ref short param0 ,short param1 )
+        public void KeyDown(ref short keyCode ,short shift )
         {
             if (m_KeyDownDelegate != null)
-                m_KeyDownDelegate(ref param0 ,param1 );
+                m_KeyDownDelegate(ref keyCode ,shift );
         }
 
         public void DblClick()
@@ -75,34 +75,34 @@ namespace MSFlexGridLib {
         
         }
 
-        public void KeyPress(ref short param0 )
+        public void KeyPress(ref short keyAscii )
         {
             if (m_KeyPressDelegate != null)
-                m_KeyPressDelegate(ref param0 );
+                m_KeyPressDelegate(ref keyAscii );
         }
 
-        public void KeyUp(ref short param0 ,short param1 )
+        public void KeyUp(ref short keyCode ,short shift )
         {
             if (m_KeyUpDelegate != null)
-                m_KeyUpDelegate(ref param0 ,param1 );
+                m_KeyUpDelegate(ref keyCode ,shift );
         }
 
-        public void MouseDown(short param0 ,short param1 ,int param2 ,int param3 )
+        public void MouseDown(short button ,short shift ,int x ,int y )
         {
             if (m_MouseDownDelegate != null)
-                m_MouseDownDelegate(param0 ,param1 ,param2 ,param3 );
+                m_MouseDownDelegate(button ,shift ,x ,y );
         }
 
-        public void MouseMove(short param0 ,short param1 ,int param2 ,int param3 )
+        public void MouseMove(short button ,short shift ,int x ,int y )
         {
             if (m_MouseMoveDelegate != null)
-                m_MouseMoveDelegate(param0 ,param1 ,param2 ,param3 );
+                m_MouseMoveDelegate(button ,shift ,x ,y );
         }
 
-        public void MouseUp(short param0 ,short param1 ,int param2 ,int param3 )
+        public void MouseUp(short button ,short shift ,int x ,int y )
         {
             if (m_MouseUpDelegate != null)
-                m_MouseUpDelegate(param0 ,param1 ,param2 ,param3 );
+                m_MouseUpDelegate(button ,shift ,x ,y );
         }
 
         public void SelChange()
@@ -140,46 +140,46 @@ namespace MSFlexGridLib {
         
         }
 
-        public void Compare(int param0 ,int param1 ,ref short param2 )
+        public void Compare(int row1 ,int row2 ,ref short cmp )
         {
             if (m_CompareDelegate != null)
-                m_CompareDelegate(param0 ,param1 ,ref param2 );
+                m_CompareDelegate(row1 ,row2 ,ref cmp );
         }
 
-        public void OLEStartDrag(ref DataObject param0 ,ref int param1 )
+        public void OLEStartDrag(ref DataObject data ,ref int allowedEffects )
         {
             if (m_OLEStartDragDelegate != null)
-                m_OLEStartDragDelegate(ref param0 ,ref param1 );
+                m_OLEStartDragDelegate(ref data ,ref allowedEffects );
         }
 
-        public void OLEGiveFeedback(ref int param0 ,ref bool param1 )
+        public void OLEGiveFeedback(ref int effect ,ref bool defaultCursors )
         {
             if (m_OLEGiveFeedbackDelegate != null)
-                m_OLEGiveFeedbackDelegate(ref param0 ,ref param1 );
+                m_OLEGiveFeedbackDelegate(ref effect ,ref defaultCursors );
         }
 
-        public void OLESetData(ref DataObject param0 ,ref short param1 )
+        public void OLESetData(ref DataObject data ,ref short dataFormat )
         {
             if (m_OLESetDataDelegate != null)
-                m_OLESetDataDelegate(ref param0 ,ref param1 );
+                m_OLESetDataDelegate(ref data ,ref dataFormat );
         }
 
-        public void OLECompleteDrag(ref int param0 )
+        public void OLECompleteDrag(ref int effect )
         {
             if (m_OLECompleteDragDelegate != null)
-                m_OLECompleteDragDelegate(ref param0 );
+                m_OLECompleteDragDelegate(ref effect );
         }
 
-        public void OLEDragOver(ref DataObject param0 ,ref int param1 ,ref short param2 ,ref short param3 ,ref float param4 ,ref float param5 ,ref short param6 )
+        public void OLEDragOver(ref DataObject data ,ref int effect ,ref short button ,ref short shift ,ref float x ,ref float y ,ref short state )
         {
             if (m_OLEDragOverDelegate != null)
-                m_OLEDragOverDelegate(ref param0 ,ref param1 ,ref param2 ,ref param3 ,ref param4 ,ref param5 ,ref param6 );
+                m_OLEDragOverDelegate(ref data ,ref effect ,ref button ,ref shift ,ref x ,ref y ,ref state );
         }
 
-        public void OLEDragDrop(ref DataObject param0 ,ref int param1 ,ref short param2 ,ref short param3 ,ref float param4 ,ref float param5 )
+        public void OLEDragDrop(ref DataObject data ,ref int effect ,ref short button ,ref short shift ,ref float x ,ref float y )
         {
             if (m_OLEDragDropDelegate != null)
-                m_OLEDragDropDelegate(ref param0 ,ref param1 ,ref param2 ,ref param3 ,ref param4 ,ref param5 );
+                m_OLEDragDropDelegate(ref data ,ref effect ,ref button ,ref shift ,ref x ,ref y );
         }
 
 
