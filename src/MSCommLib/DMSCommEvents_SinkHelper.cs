@@ -48,9 +48,7 @@ namespace MSCommLib {
   
                     DMSCommEvents_SinkHelper helper = new DMSCommEvents_SinkHelper();
                     
-                    int cookie = 0;
-                    m_ConnectionPoint.Advise (helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    m_ConnectionPoint.Advise (helper, out helper.m_dwCookie);
                     helper.m_OnCommDelegate = deleg;
             
                     m_aEventSinkHelpers.Add (helper);
@@ -107,10 +105,8 @@ namespace MSCommLib {
         
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             System.Guid tmp_guid = new System.Guid (new byte[] { 0x02, 0x56, 0x8a, 0x64, 0x6e, 0x2c, 0x1b, 0x10, 0x82, 0xb6, 0x00, 0, 0, 0, 0, 0x14});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp);
-            m_ConnectionPoint  = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)  tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -14,10 +14,8 @@ namespace MSFlexGridLib
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             Guid tempGuid = new Guid(new byte[] { 0xE0, 0x02, 0x96, 0x60, 0x1B, 0x53, 0xCF, 0x11, 0x91, 0xF6, 0xC2, 0x86, 0x3C, 0x38, 0x5E, 0x30 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
