@@ -126,7 +126,6 @@ namespace tormetra
         public static string HexToDec(string cHex)
         {
             double iDec = 0;
-            string cLen = Conversion.Str(System.Convert.ToInt32(16)).Trim();
             double iMag = 1;
 
             for (short i = (short)cHex.Length; i >= 1; i--)
@@ -183,7 +182,7 @@ namespace tormetra
                         break;
                 }
 
-                iMag = iMag * System.Convert.ToInt32(Conversion.Val(cLen));
+                iMag = iMag * 16;
             }
             return Conversion.Str(iDec).Trim();
         }
@@ -317,7 +316,7 @@ namespace tormetra
                 //　文字列の長さが指定の長さよりも長い場合は、文字列を切り取る（あふれた分を切る）
                 if (cString.Length > iLength)
                 {
-                    cString = cString.Substring(0, iLength - 0);
+                    cString = cString.Substring(0, iLength);
                 }
             }
 

@@ -2,7 +2,6 @@
 // no Microsoft.VisualBasic.dll, and the NuGet package of that name has no Interaction.MsgBox nor Conversion.
 using System;
 using System.Globalization;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Microsoft.VisualBasic
@@ -29,13 +28,6 @@ namespace Microsoft.VisualBasic
         {
             string text = Convert.ToString(Number, CultureInfo.InvariantCulture);
             return Convert.ToDouble(Number) < 0 ? text : " " + text;
-        }
-
-        // The number that the text starts with (white space before it skipped), 0 when there is none.
-        public static double Val(string InputStr)
-        {
-            Match number = Regex.Match(InputStr ?? "", @"^\s*([+-]?(\d+\.?\d*|\.\d+)([eE][+-]?\d+)?)");
-            return number.Success ? double.Parse(number.Groups[1].Value, CultureInfo.InvariantCulture) : 0;
         }
     }
 }
