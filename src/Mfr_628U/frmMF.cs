@@ -207,7 +207,7 @@ namespace MifareApp
             lbMsg.Refresh();
 
             string pw_str;
-            Module1.mode = 0.ToString();
+            Module1.mode = "0";
             pw_str = "FFFFFFFFFFFF";
 
             if (double.Parse(Module1.mode) == 0)
@@ -335,7 +335,7 @@ namespace MifareApp
 
             string pw_str;
 
-            Module1.mode = 0.ToString();
+            Module1.mode = "0";
             pw_str = "FFFFFFFFFFFF";
             // 0 - Key A
             // 1 - Key B
