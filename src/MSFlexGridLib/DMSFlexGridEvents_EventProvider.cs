@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace MSFlexGridLib
 {
-    internal sealed partial class DMSFlexGridEvents_EventProvider : DMSFlexGridEvents_Event, IDisposable
+    internal sealed class DMSFlexGridEvents_EventProvider : DMSFlexGridEvents_Event, IDisposable
     {
         private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
         private System.Collections.ArrayList m_aEventSinkHelpers;
